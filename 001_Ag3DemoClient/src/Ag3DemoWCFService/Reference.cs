@@ -1,5 +1,6 @@
 namespace Ag3DemoClient.Ag3DemoWCFService {
     using System;
+    using Ag3DemoControllers.Ag3DemoWCFService;
     
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
