@@ -52,7 +52,40 @@ namespace Ag3DemoControllers
 
             public void GetMembershipInformation(string emailAddress)
             {
+                  EndpointAddress address = new EndpointAddress("http://" + WebServer + "/Ag3DemoWebServer/Ag3DemoWCFService.svc");
+                  BasicHttpBinding binding = new BasicHttpBinding();
 
+                  WCFHelper wcfHelper = new WCFHelper(binding, address);
+                  wcfHelper.GetMembershipInformationCompleted += new EventHandler<GetMembershipInformationCompletedEventArgs>(GetMembershipInformation_Completed);
+                  wcfHelper.GetMembershipInformationAsync(emailAddress);
+            }
+
+            void GetMembershipInformation_Completed(object sender, GetMembershipInformationCompletedEventArgs e)
+            {
+                  _guiHelper.SetDefaultCursor();
+
+                  if (e.Result == null)
+                  {
+                        ShowDialog("An error has occurred while trying to get the membership information.");
+                  }
+                  else if (e.Result.ValidationInformation.MemberFound)
+                  {
+                        DisplayMembershipInformation(e.Result);
+                  }
+                  else
+                  {
+                        StringBuilder ErrorMessage = new StringBuilder();
+                        ErrorMessage.Append("The following errors have occurred.\n\n");
+                        if (e.Result.ValidationInformation.ErrorMessage != null)
+                        {
+                              ErrorMessage.Append(e.Result.ValidationInformation.ErrorMessage.ToString());
+                        }
+                        else
+                        {
+                              ErrorMessage.Append("Membership information was not found.\n");
+                        }
+                        ShowDialog(ErrorMessage.ToString());
+                  }
             }
 
             public void DisplayMembershipInformation(MembershipDataModel membershipInformation)

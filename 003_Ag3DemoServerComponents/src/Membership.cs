@@ -179,6 +179,7 @@ namespace Ag3DemoServerComponents
                     dataModel.MembershipID = Convert.ToInt64(rdr["MEMBERSHIP_ID"]);
                     dataModel.ValidationInformation.HasErrors = false;
                     dataModel.ValidationInformation.MemberFound = true;
+                    dataModel.ListOfStates = GetListOfStates();
                 }
                 rdr.Close();
                 conn.Close();
