@@ -7,7 +7,7 @@ root=$(cd "$(dirname "$0")/../.." && pwd)
 run="$root/.run"
 
 stop() {
-    if [ -f "$run/nginx.pid" ]; then nginx -p "$run" -c "$run/nginx.conf" -s stop || true; fi
+    if [ -f "$run/nginx.pid" ]; then nginx -p "$run" -c "$run/nginx.conf" -s stop 2>/dev/null || true; fi
     if [ -f "$run/fastcgi.pid" ]; then kill "$(cat "$run/fastcgi.pid")" 2>/dev/null || true; fi
     rm -f "$run/nginx.pid" "$run/fastcgi.pid" "$run/fastcgi.socket"
 }
@@ -20,7 +20,7 @@ start() {
             -keyout "$run/ag3demo.key" -out "$run/ag3demo.crt" 2>/dev/null
     fi
     sed -e "s|@ROOT@|$root|g" -e "s|@RUN@|$run|g" "$root/stubs/iis/nginx.conf" > "$run/nginx.conf"
-    MONO_IOMAP=all fastcgi-mono-server4 --applications=/Ag3DemoWebServer:"$root/Ag3DemoWebServer" \
+    fastcgi-mono-server4 --applications=/Ag3DemoWebServer:"$root/Ag3DemoWebServer" \
         --socket=unix --filename="$run/fastcgi.socket" --logfile="$run/fastcgi.log" --loglevels=Standard \
         > "$run/fastcgi.out" 2>&1 &
     echo $! > "$run/fastcgi.pid"
