@@ -121,10 +121,11 @@ namespace SqlServerStandIn
                         default: throw new SqlError(40000, "The SQL Server stand-in answers no request of type " + type + ".");
                     }
                 }
-                catch (SqlError error)
+                catch (Exception error)
                 {
+                    // A call that the procedure cannot take fails as on SQL Server, not the server.
                     reply = new TokenWriter();
-                    reply.Error(error.Number, error.Message);
+                    reply.Error(error is SqlError ? ((SqlError)error).Number : 50000, error.Message);
                     reply.Done(TokenWriter.DoneProcToken, TokenWriter.DoneError, 0);
                 }
                 Send(reply.ToArray());
