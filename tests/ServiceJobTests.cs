@@ -136,7 +136,8 @@ namespace Ag3Demo.Tests
             {
                 MembershipDataModel failed = Login("localhost", "ann@example.com", "secret");
                 Assert.True(failed.ValidationInformation.HasErrors);
-                Assert.False(string.IsNullOrEmpty(failed.ValidationInformation.ErrorMessage));
+                // SqlClient's network errors name their provider; a failed service call does not.
+                Assert.Contains("(provider:", failed.ValidationInformation.ErrorMessage);
             }
             finally
             {
