@@ -123,7 +123,7 @@ namespace SqlServerStandIn
                 }
                 catch (Exception error)
                 {
-                    // A call that the procedure cannot take fails as on SQL Server, not the server.
+                    // As on SQL Server, a call that cannot be answered fails with an error; the server goes on.
                     reply = new TokenWriter();
                     reply.Error(error is SqlError ? ((SqlError)error).Number : 50000, error.Message);
                     reply.Done(TokenWriter.DoneProcToken, TokenWriter.DoneError, 0);
@@ -230,12 +230,14 @@ namespace SqlServerStandIn
             position += 2 + nameLength * 2 + 2;
 
             Dictionary<string, object> parameters = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
-            List<string> outputNames = new List<string>();
+            List<string> names = new List<string>();
+            List<int> outputOrdinals = new List<int>();
             while (position < request.Length)
             {
                 string name = Encoding.Unicode.GetString(request, position + 1, request[position] * 2);
                 position += 1 + request[position] * 2;
-                if ((request[position++] & 0x01) != 0) outputNames.Add(name);
+                if ((request[position++] & 0x01) != 0) outputOrdinals.Add(names.Count);
+                names.Add(name);
                 parameters[name] = ReadValue(request, ref position);
             }
 
@@ -247,8 +249,8 @@ namespace SqlServerStandIn
                 reply.Done(TokenWriter.DoneInProcToken, TokenWriter.DoneMore | TokenWriter.DoneCount, result.Rows.Count);
             }
             reply.ReturnStatus(0);
-            for (int i = 0; i < outputNames.Count; i++)
-                reply.ReturnValue(i, outputNames[i], parameters[outputNames[i]]);
+            foreach (int ordinal in outputOrdinals)
+                reply.ReturnValue(ordinal, names[ordinal], parameters[names[ordinal]]);
             reply.Done(TokenWriter.DoneProcToken, 0, 0);
         }
 
