@@ -27,14 +27,14 @@ namespace Ag3Demo.Tests
             _database = database;
         }
 
-        // As LoginController builds it.
+        // As LoginController and RegisterController build it.
         private static WCFHelper HttpsClient(string webServer)
         {
             EndpointAddress address = new EndpointAddress("https://" + webServer + "/Ag3DemoWebServer/Ag3DemoWCFService.svc");
             return new WCFHelper(new BasicHttpBinding(BasicHttpSecurityMode.Transport), address);
         }
 
-        // As RegisterController and UpdateProfileController build it.
+        // As UpdateProfileController builds it.
         private static WCFHelper HttpClient(string webServer)
         {
             EndpointAddress address = new EndpointAddress("http://" + webServer + "/Ag3DemoWebServer/Ag3DemoWCFService.svc");
@@ -57,7 +57,7 @@ namespace Ag3Demo.Tests
 
         private static MembershipDataModel Register(MembershipDataModel member)
         {
-            WCFHelper client = HttpClient("localhost");
+            WCFHelper client = HttpsClient("localhost");
             return Call<CreateRegistrationCompletedEventArgs>(h => client.CreateRegistrationCompleted += h, () => client.CreateRegistrationAsync(member));
         }
 

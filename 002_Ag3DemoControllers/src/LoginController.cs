@@ -100,10 +100,10 @@ namespace Ag3DemoControllers
             this.WCFCallCompleted = true;
 
             // The cursor is reset before e.Result is read, because Result rethrows when the call
-            // ended with an error. This restores the UI even then.
+            // ended with an error. This restores the UI even then, and Error is read first.
             _guiHelper.SetDefaultCursor();
 
-            if (e.Result == null)
+            if (e.Error != null || e.Result == null)
             {
                 this.ShowDialog("An error has occurred while trying to login.");
             }

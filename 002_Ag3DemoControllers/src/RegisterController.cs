@@ -60,8 +60,9 @@ namespace Ag3DemoControllers
 
             public void CreateMemberRegistration()
             {
-                  EndpointAddress address = new EndpointAddress("http://" + WebServer + "/Ag3DemoWebServer/Ag3DemoWCFService.svc");
-                  BasicHttpBinding binding = new BasicHttpBinding();
+                  // The password travels in this call, so it goes over https, as the login does.
+                  EndpointAddress address = new EndpointAddress("https://" + WebServer + "/Ag3DemoWebServer/Ag3DemoWCFService.svc");
+                  BasicHttpBinding binding = new BasicHttpBinding(BasicHttpSecurityMode.Transport);
 
                   WCFHelper wcfHelper = new WCFHelper(binding, address);
                   wcfHelper.CreateRegistrationCompleted += new EventHandler<CreateRegistrationCompletedEventArgs>(CreateRegistration_Completed);
@@ -79,7 +80,8 @@ namespace Ag3DemoControllers
             {
                   _guiHelper.SetDefaultCursor();
 
-                  if (e.Result == null)
+                  // Result rethrows when the call ended with an error, so Error is read first.
+                  if (e.Error != null || e.Result == null)
                   {
                         ShowDialog("An error has occurred while trying to register.");
                   }

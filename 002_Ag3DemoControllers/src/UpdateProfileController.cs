@@ -64,7 +64,8 @@ namespace Ag3DemoControllers
             {
                   _guiHelper.SetDefaultCursor();
 
-                  if (e.Result == null)
+                  // Result rethrows when the call ended with an error, so Error is read first.
+                  if (e.Error != null || e.Result == null)
                   {
                         ShowDialog("An error has occurred while trying to get the membership information.");
                   }
@@ -141,7 +142,8 @@ namespace Ag3DemoControllers
             {
                   ComboBox CB = (ComboBox)sender;
                   States States = CB.SelectedItem as States;
-                  State = States.Abbreviation;
+                  // SetStateDisplayValue clears the selection (index -1) when no state matches.
+                  if (States != null) State = States.Abbreviation;
             }
 
             public void Logout(object sender, RoutedEventArgs e)
@@ -176,7 +178,8 @@ namespace Ag3DemoControllers
             {
                   _guiHelper.SetDefaultCursor();
 
-                  if (e.Result == null)
+                  // Result rethrows when the call ended with an error, so Error is read first.
+                  if (e.Error != null || e.Result == null)
                   {
                         ShowDialog("An error has occurred while trying to login.");
                   }

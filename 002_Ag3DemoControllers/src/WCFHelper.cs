@@ -25,8 +25,8 @@ namespace Ag3DemoControllers {
         
         /// <summary>
         /// Every call through Channel, including the base class's *Async methods, goes through this
-        /// channel. Service failures therefore come back as a member record and never set Error on
-        /// the completed event args.
+        /// channel. Service failures therefore come back as a member record; Error on the completed
+        /// event args is set only when a call cannot be started.
         /// </summary>
         protected override Ag3DemoControllers.Ag3DemoWCFService.IAg3DemoWCFService CreateChannel() {
             // The class-name qualifier binds this to the nested channel below, not to the one in
