@@ -88,6 +88,7 @@ namespace Ag3Demo.Tests
 
         [Theory]
         [InlineData("ann@example.com", true)]
+        [InlineData("ann@my-example.com", true)]
         [InlineData(null, false)]
         [InlineData("ann.example.com", false)]
         [InlineData("@example.com", false)]

@@ -19,6 +19,7 @@ namespace Ag3DemoServerComponents
 
         public MembershipDataModel CreateRegistration(MembershipDataModel membershipInformation)
         {
+            SqlConnection conn = null;
             try
             {
                 //
@@ -31,7 +32,7 @@ namespace Ag3DemoServerComponents
 
 
                 SqlHelper helper = new SqlHelper();
-                SqlConnection conn = helper.CreateConnection();
+                conn = helper.CreateConnection();
                 SqlCommand cmd = new SqlCommand();
 
                 cmd.Connection = conn;
@@ -72,6 +73,11 @@ namespace Ag3DemoServerComponents
                 errorInfo.ValidationInformation.ErrorMessage = ee.Message.ToString();
                 return errorInfo;
             }
+            finally
+            {
+                // Also rolls back a transaction that was not committed.
+                if (conn != null) conn.Close();
+            }
         }
 
         #endregion
@@ -80,6 +86,7 @@ namespace Ag3DemoServerComponents
 
         public MembershipDataModel UpdateMembershipInformation(MembershipDataModel membershipInformation)
         {
+            SqlConnection conn = null;
             try
             {
                 //
@@ -92,7 +99,7 @@ namespace Ag3DemoServerComponents
 
 
                 SqlHelper helper = new SqlHelper();
-                SqlConnection conn = helper.CreateConnection();
+                conn = helper.CreateConnection();
                 SqlCommand cmd = new SqlCommand();
 
                 cmd.Connection = conn;
@@ -143,6 +150,11 @@ namespace Ag3DemoServerComponents
                 errorInfo.ValidationInformation.ErrorMessage = ee.Message.ToString();
                 return errorInfo;
             }
+            finally
+            {
+                // Also rolls back a transaction that was not committed.
+                if (conn != null) conn.Close();
+            }
         }
 
         #endregion
@@ -152,12 +164,13 @@ namespace Ag3DemoServerComponents
         public MembershipDataModel GetMembershipInformation(string emailAddress)
         {
 
+            SqlConnection conn = null;
             try
             {
                 MembershipDataModel dataModel = new MembershipDataModel();
 
                 SqlHelper helper = new SqlHelper();
-                SqlConnection conn = helper.CreateConnection();
+                conn = helper.CreateConnection();
                 SqlCommand cmd = new SqlCommand();
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.CommandText = "GET_MEMBERSHIP_INFORMATION";
@@ -193,6 +206,10 @@ namespace Ag3DemoServerComponents
                 errorInfo.ValidationInformation.ErrorMessage = ee.Message.ToString();
                 return errorInfo;
             }
+            finally
+            {
+                if (conn != null) conn.Close();
+            }
         }
 
         #endregion
@@ -201,6 +218,7 @@ namespace Ag3DemoServerComponents
 
         public MembershipDataModel ValidateLogin(string emailAddress, string password)
         {
+            SqlConnection conn = null;
             try
             {
                 MembershipDataModel dataModel = new MembershipDataModel();
@@ -210,6 +228,7 @@ namespace Ag3DemoServerComponents
                 //
                 if (emailAddress == null) emailAddress = "";
                 if (password == null) password = "";
+                password = password.Trim();
                 if (emailAddress == "")
                 {
                     dataModel.ValidationInformation.HasErrors = true;
@@ -232,7 +251,7 @@ namespace Ag3DemoServerComponents
                 // Validate input
                 //
                 SqlHelper helper = new SqlHelper();
-                SqlConnection conn = helper.CreateConnection();
+                conn = helper.CreateConnection();
 
                 SqlCommand cmd = new SqlCommand();
                 cmd.CommandType = CommandType.StoredProcedure;
@@ -265,6 +284,10 @@ namespace Ag3DemoServerComponents
                 errorInfo.ValidationInformation.ErrorMessage = ee.Message.ToString();
                 return errorInfo;
             }
+            finally
+            {
+                if (conn != null) conn.Close();
+            }
         }
 
         #endregion
@@ -273,6 +296,7 @@ namespace Ag3DemoServerComponents
 
         public bool EmailAddressAlreadyExists(string emailAddress, out bool error, out string errorMessage)
         {
+            SqlConnection conn = null;
             try
             {
                 error = false;
@@ -283,7 +307,7 @@ namespace Ag3DemoServerComponents
                 // Validate input
                 //
                 SqlHelper helper = new SqlHelper();
-                SqlConnection conn = helper.CreateConnection();
+                conn = helper.CreateConnection();
                 SqlCommand cmd = new SqlCommand();
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.CommandText = "EMAIL_ADDRESS_EXISTS";
@@ -302,6 +326,10 @@ namespace Ag3DemoServerComponents
                 errorMessage = ee.Message.ToString();
                 return false;
             }
+            finally
+            {
+                if (conn != null) conn.Close();
+            }
 
         }
 
@@ -311,6 +339,7 @@ namespace Ag3DemoServerComponents
 
         public bool CheckUpdateOfEmailAddress(long membershipID, string emailAddress, out bool error, out string errorMessage)
         {
+            SqlConnection conn = null;
             try
             {
                 error = false;
@@ -321,7 +350,7 @@ namespace Ag3DemoServerComponents
                 // Validate input
                 //
                 SqlHelper helper = new SqlHelper();
-                SqlConnection conn = helper.CreateConnection();
+                conn = helper.CreateConnection();
                 SqlCommand cmd = new SqlCommand();
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.CommandText = "CHECK_UPDATE_OF_EMAIL_ADDRESS";
@@ -342,6 +371,10 @@ namespace Ag3DemoServerComponents
                 error = true;
                 errorMessage = ee.Message.ToString();
                 return false;
+            }
+            finally
+            {
+                if (conn != null) conn.Close();
             }
 
         }
@@ -376,6 +409,7 @@ namespace Ag3DemoServerComponents
             membershipInformation.FirstName = membershipInformation.FirstName.Trim();
             membershipInformation.LastName = membershipInformation.LastName.Trim();
             membershipInformation.Password = membershipInformation.Password.Trim();
+            membershipInformation.PasswordConfirmation = membershipInformation.PasswordConfirmation.Trim();
             membershipInformation.EmailAddress = membershipInformation.EmailAddress.Trim();
             membershipInformation.AddressLine1 = membershipInformation.AddressLine1.Trim();
             membershipInformation.AddressLine2 = membershipInformation.AddressLine2.Trim();
@@ -421,6 +455,11 @@ namespace Ag3DemoServerComponents
                     {
                         membershipInformation.ValidationInformation.HasErrors = true;
                         membershipInformation.ValidationInformation.EmailAddressAlreadyExists = true;
+                    }
+                    if (anyError)
+                    {
+                        membershipInformation.ValidationInformation.HasErrors = true;
+                        membershipInformation.ValidationInformation.ErrorMessage = anyErrorMessage;
                     }
                 }
                 else
@@ -471,10 +510,15 @@ namespace Ag3DemoServerComponents
                     bool anyError;
                     string anyErrorMessage;
 
-                    if (CheckUpdateOfEmailAddress(membershipInformation.MembershipID, membershipInformation.EmailAddress, out anyError, out anyErrorMessage) == false)
+                    if (CheckUpdateOfEmailAddress(membershipInformation.MembershipID, membershipInformation.EmailAddress, out anyError, out anyErrorMessage) == false && !anyError)
                     {
                         membershipInformation.ValidationInformation.HasErrors = true;
                         membershipInformation.ValidationInformation.EmailAddressAlreadyExists = true;
+                    }
+                    if (anyError)
+                    {
+                        membershipInformation.ValidationInformation.HasErrors = true;
+                        membershipInformation.ValidationInformation.ErrorMessage = anyErrorMessage;
                     }
                 }
                 else
@@ -500,7 +544,7 @@ namespace Ag3DemoServerComponents
             if ((nFirstAT > 0) && (nLastAT == nFirstAT) && (nFirstAT < (sEmail.Length - 1)))
             {
                 // address is ok regarding the single @ sign
-                return Regex.IsMatch(sEmail, @"(\w+)@(\w+)\.(\w+)");
+                return Regex.IsMatch(sEmail, @"(\w+)@([\w-]+)\.(\w+)");
             }
             else
             {
