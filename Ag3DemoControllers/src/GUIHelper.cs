@@ -33,7 +33,6 @@ namespace Ag3DemoControllers
                 case "System.Windows.Controls.Button":
                     Button theButton = (Button)sender;
                     theButton.Cursor = Cursors.Wait;
-                    theButton.Cursor = Cursors.Wait;
                     // A disabled button cannot be clicked again while the call is pending.
                     theButton.IsEnabled = false;
                     SetWaitCursor(theButton.Parent);
@@ -71,7 +70,6 @@ namespace Ag3DemoControllers
             if (TypeClassName == "System.Windows.Controls.Button")
             {
                 Button theButton = (Button)sender;
-                theButton.Cursor = Cursors.Arrow;
                 theButton.Cursor = Cursors.Arrow;
                 theButton.IsEnabled = true;
                 ResetToDefault(theButton.Parent);

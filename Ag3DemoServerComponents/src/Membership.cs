@@ -38,7 +38,6 @@ namespace Ag3DemoServerComponents
                 cmd.Connection = conn;
                 cmd.CommandText = "CREATE_REGISTRATION";
                 cmd.CommandType = CommandType.StoredProcedure;
-                cmd.Connection = conn;
                 cmd.Parameters.Add("@EMAIL_ADDRESS", SqlDbType.VarChar, 100);
                 cmd.Parameters["@EMAIL_ADDRESS"].Value = membershipInformation.EmailAddress;
                 cmd.Parameters.Add("@PASSWORD", SqlDbType.VarChar, 100);
@@ -105,7 +104,6 @@ namespace Ag3DemoServerComponents
                 cmd.Connection = conn;
                 cmd.CommandText = "UPDATE_MEMBERSHIP_INFORMATION";
                 cmd.CommandType = CommandType.StoredProcedure;
-                cmd.Connection = conn;
 
                 //
                 // Add parameters
